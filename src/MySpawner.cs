@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class MySpawner : NetworkBehaviour {
+	public Avatars avatars;
+	public GameObject fauxPrefab;
+
+	public void Spawn() {
+		print("spawn a faux");
+		var obj = 
+			(GameObject)Instantiate(
+				fauxPrefab,
+				transform.position,
+				transform.rotation);
+
+		var new_faux = obj.GetComponent<FauxPlayer>();
+
+		// Random.Range with ints excludes the max, so scores fall from 10 to 199.
+		new_faux.Networkscore = Random.Range(10, 200);
+		var avatar = avatars.PickAvatar();
+		new_faux.hn = avatar.herd.herd_name;
+		new_faux.Networksprite_name = avatar.sprite.name;
+		// Fields are set before NetworkServer.Spawn so clients receive them in the initial state.
+		NetworkServer.Spawn(obj);
+	}
+
+	public void Test() {
+
+	}
+
+	void UNetVersion() {
+		
+	}
+
+	/// <summary>
+	/// Writes nothing and reports no change, so this behaviour syncs no state of its own.
+	/// </summary>
+	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
+	{
+		return false;
+	}
+
+	public override void OnDeserialize (NetworkReader reader, bool initialState)
+	{
+	}
+}
