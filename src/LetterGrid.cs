@@ -97,10 +97,8 @@ public class LetterGrid : MonoBehaviour {
 		if (started) {
 			horizontal_spacing = rt.rect.width / grid_width;
 			vertical_spacing = rt.rect.height / grid_height;
-			// On resize the divisor is 4, not 2.5, so 100 px cells then give 25 px padding and 75
-			// px cells.
-			horizontal_padding = (int)(horizontal_spacing / 4);
-			vertical_padding = (int)(vertical_spacing / 4);
+			horizontal_padding = (int)(horizontal_spacing / 2.5);
+			vertical_padding = (int)(vertical_spacing / 2.5);
 			grid.cellSize = new Vector2(horizontal_spacing - horizontal_padding, vertical_spacing - vertical_padding);
 			grid.spacing = new Vector2(horizontal_padding, vertical_padding);
 		}

@@ -88,5 +88,6 @@ public class OrientationManager : MonoBehaviour {
 
 	void Update ()
     {
+        ResetPositions();
     }
 }

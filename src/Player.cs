@@ -50,6 +50,7 @@ public class Player : NetworkBehaviour
 	// Use this for initialization
 	void Start() 
     {
+        text = transform.FindChild("ScorePanel").FindChild("Score").GetComponent<Text>();
     }
 
     public void Ready()

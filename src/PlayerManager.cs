@@ -39,6 +39,7 @@ public class PlayerManager : MonoBehaviour {
         Sprite player_icon = playerGroup.PickIcon();
 
         player_obj.GetComponent<Player>().Init(player_icon);
+        players.Add(player_obj.GetComponent<Player>());
 
         LeanTween.scale(player_obj, new Vector3(1.2f, 1.2f, 1.2f), 1f).setEase(LeanTweenType.punch);
         player_obj.transform.SetParent(this.transform, false);
