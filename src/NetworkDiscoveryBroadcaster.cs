@@ -36,7 +36,10 @@ public class NetworkDiscoveryBroadcaster : NetworkDiscovery
     {
         broadcastData = network_manager.host_vote.ToString();
 
-        StartCoroutine(Restart());
+        if (!restart)
+        {
+            StartCoroutine(Restart());
+        }
     }
 
     public System.Collections.IEnumerator Restart()

@@ -61,6 +61,7 @@ public class Player : NetworkBehaviour
 
     public void OnScoreChange(int score)
     {
+        this.score = score;
 
         LeanTween.scale(text.rectTransform, Vector3.zero, 1f).setEase(LeanTweenType.punch);
         text.text = score.ToString();

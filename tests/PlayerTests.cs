@@ -40,6 +40,7 @@ public class PlayerTests : SceneTest
         Commands.Run("wait 1.1");
         var score = Part<Text>(player, "ScorePanel", "Score");
         Assert.Equal("7", score.text);
+        Assert.Equal(7, player.score);
         Assert.Equal(Vector3.one, score.transform.localScale);
 
         player.RpcSetPlayerSprite("zebra");
