@@ -16,10 +16,10 @@ public class MySpawner : NetworkBehaviour {
 		var new_faux = obj.GetComponent<FauxPlayer>();
 
 		// Random.Range with ints excludes the max, so scores fall from 10 to 199.
-		new_faux.Networkscore = Random.Range(10, 200);
+		new_faux.score = Random.Range(10, 200);
 		var avatar = avatars.PickAvatar();
 		new_faux.hn = avatar.herd.herd_name;
-		new_faux.Networksprite_name = avatar.sprite.name;
+		new_faux.sprite_name = avatar.sprite.name;
 		// Fields are set before NetworkServer.Spawn so clients receive them in the initial state.
 		NetworkServer.Spawn(obj);
 	}
