@@ -27,20 +27,4 @@ public class MySpawner : NetworkBehaviour {
 	public void Test() {
 
 	}
-
-	void UNetVersion() {
-		
-	}
-
-	/// <summary>
-	/// Writes nothing and reports no change, so this behaviour syncs no state of its own.
-	/// </summary>
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-	{
-		return false;
-	}
-
-	public override void OnDeserialize (NetworkReader reader, bool initialState)
-	{
-	}
 }
