@@ -6,5 +6,5 @@ public class FauxPlayer : NetworkBehaviour {
 	public int score;
 	[SyncVar]
 	public string sprite_name;
-	public string hn;
+	public string herd_name;
 }

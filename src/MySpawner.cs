@@ -18,7 +18,7 @@ public class MySpawner : NetworkBehaviour {
 		// Random.Range with ints excludes the max, so scores fall from 10 to 199.
 		new_faux.score = Random.Range(10, 200);
 		var avatar = avatars.PickAvatar();
-		new_faux.hn = avatar.herd.herd_name;
+		new_faux.herd_name = avatar.herd.herd_name;
 		new_faux.sprite_name = avatar.sprite.name;
 		// Fields are set before NetworkServer.Spawn so clients receive them in the initial state.
 		NetworkServer.Spawn(obj);

@@ -59,7 +59,7 @@ public class PlayerTests : SceneTest
 
         var faux = Find<FauxPlayer>("FauxPlayer(Clone)");
         Assert.InRange(faux.score, 10, 199);
-        Assert.Contains(Find<Avatars>("GameManager").avatars, a => a.herd.herd_name == faux.hn && a.sprite.name == faux.sprite_name);
+        Assert.Contains(Find<Avatars>("GameManager").avatars, a => a.herd.herd_name == faux.herd_name && a.sprite.name == faux.sprite_name);
         Assert.Contains(faux.gameObject, NetworkServer.spawned);
     }
 
