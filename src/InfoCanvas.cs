@@ -31,7 +31,6 @@ public class InfoCanvas : MonoBehaviour {
 		// Orthographic size is half the view height, so the canvas height fills the camera.
 		canvas.worldCamera.orthographicSize = canvasTransform.sizeDelta.y / 2f;
 
-		RectTransform rect = GetComponent<RectTransform> ();
 		Transform back = transform.FindChild ("Background").FindChild ("Diagonal");
 		back.position = new Vector3(600f - canvasTransform.sizeDelta.x * 0.5f,
 			600f + canvasTransform.sizeDelta.y * 0.275f);
